@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using NHibernate;
-using NHibernate.Expression;
+using NHibernate.Criterion;
 using Northwind.Domain.Entities.Validation;
 using Northwind.Domain;
 using Northwind.Domain.Entities.Errors;
@@ -160,7 +160,7 @@ namespace Northwind.Domain.Entities
                 // no match returns an empty list.
                 ret = rep.Session.CreateCriteria(typeof (Category))
                     .Add(Expression.Eq("CategoryName", categoryName))
-                    .AddOrder(NHibernate.Expression.Order.Asc("Id"))
+                    .AddOrder(NHibernate.Criterion.Order.Asc("Id"))
                     .List();
             }
             return ret;

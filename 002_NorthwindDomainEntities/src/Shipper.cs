@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using NHibernate;
-using NHibernate.Expression;
+using NHibernate.Criterion;
 
 namespace Northwind.Domain.Entities
 {

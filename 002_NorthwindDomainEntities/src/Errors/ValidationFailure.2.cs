@@ -3,40 +3,9 @@ using System.Reflection;
 
 namespace Northwind.Domain.Entities.Errors
 {
-    public class ValidationFailureCollection : System.Collections.CollectionBase
-    {
-        #region Indexer
-        /// <summary>
-        /// Read-only indexer; entries can only be added through Add.
-        /// </summary>
-        public ValidationFailure this[int index]
-        {
-            get 
-            {
-                return (ValidationFailure)this.List[index];
-            }
-        }
-        #endregion
-
-        #region Public Methods
-        public int Add(ValidationFailure value)
-        {
-            // Null entries are refused and reported by returning -1 in place of an index, so the
-            // indexer's cast never meets null.
-            if (null != value)
-            {
-                // Returns the zero-based position of the new failure.
-                return this.InnerList.Add(value);
-            }
-            return -1;
-        }
-        #endregion
-    }
-
-    public class ValidationFailure
+    public partial class ValidationFailure
     { 
         #region Fields
-        private string _errorMessage;
         private PropertyInfo _propertyInfo;
         #endregion 
 
@@ -56,12 +25,6 @@ namespace Northwind.Domain.Entities.Errors
         {
             get { return _propertyInfo; }
             set { _propertyInfo = value; }
-        }
-
-        public string ErrorMessage
-        {
-            get { return _errorMessage; }
-            set { _errorMessage = value; }
         }
         #endregion 
     }

@@ -5,7 +5,7 @@ namespace Northwind.Domain.Entities.Errors
 	/// <summary>
 	/// Type for validation failures
 	/// </summary>
-	public class ValidationFailure
+	public partial class ValidationFailure
 	{
 		private bool   _isError;
 		private string _errorMessage;
