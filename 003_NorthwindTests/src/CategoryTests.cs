@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 
 namespace Northwind.Tests
 {
@@ -46,6 +48,56 @@ namespace Northwind.Tests
             category = EntityBase.Get<Category>(_category.Id);
             Assert.AreEqual(category.Description, "NewText", "Value not updated");
 
+        }
+
+        [Test]
+        public void GetAllCategories()
+        {
+            Assert.IsTrue(Category.GetAllCategories().Exists(delegate(Category c) { return c.Id == _category.Id; }), "Saved category not listed");
+        }
+
+        [Test]
+        public void GetTopCategoriesLeavesOutCategoriesWithProducts()
+        {
+            Category withProduct = new Category();
+            withProduct.CategoryName = "with product";
+            withProduct.Save();
+            Product product = new Product("test", "1", 1m, 1, 0, 0, false, withProduct, null);
+            product.Save();
+            try
+            {
+                List<Category> top = Category.GetTopCategories();
+                Assert.IsTrue(top.Exists(delegate(Category c) { return c.Id == _category.Id; }), "Category without products missing");
+                Assert.IsFalse(top.Exists(delegate(Category c) { return c.Id == withProduct.Id; }), "Category with a product listed");
+            }
+            finally
+            {
+                product.Delete();
+                withProduct.Delete();
+            }
+        }
+
+        [Test]
+        public void SearchCategoriesMatchesExactNameOrderedById()
+        {
+            string name = Guid.NewGuid().ToString("N").Substring(0, 15);
+            Category first = new Category(0, name, 0);
+            first.Save();
+            Category second = new Category(0, name, 0);
+            second.Save();
+            try
+            {
+                IList found = Category.SearchCategories(name);
+                Assert.AreEqual(2, found.Count);
+                Assert.AreEqual(first.Id, ((Category)found[0]).Id);
+                Assert.AreEqual(second.Id, ((Category)found[1]).Id);
+                Assert.AreEqual(0, Category.SearchCategories(name.Substring(1)).Count, "Partial name matched");
+            }
+            finally
+            {
+                first.Delete();
+                second.Delete();
+            }
         }
 
         [TearDown]
