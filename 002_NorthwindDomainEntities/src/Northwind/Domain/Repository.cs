@@ -22,10 +22,6 @@ namespace Northwind.Domain
         private ISession _session;
         private ITransaction _transaction;
 
-        public Repository()
-        {
-        }
-
         #region Public Properties
         /// <summary>
         /// The session, opened on first use when Open has not been called.
