@@ -62,10 +62,10 @@ namespace Northwind.Domain.Entities.Validation
         public override string ErrorMessage
         {
 			get { 
-					// Only an exactly empty message gets the default text. A supplied message is
+					// A null or empty message gets the default text. A supplied message is
 					// used as a format string with {0} as the length, so "Name over {0}" with 40
 					// gives "Name over 40". Literal braces must be doubled.
-					if (base.ErrorMessage != string.Empty)
+					if (!string.IsNullOrEmpty(base.ErrorMessage))
 						return string.Format(base.ErrorMessage, this._length);
 					else
 					    return string.Format("String length cannot exceed {0}", this._length);

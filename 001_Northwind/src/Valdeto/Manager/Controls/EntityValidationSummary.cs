@@ -17,9 +17,9 @@ namespace Valdeto.Manager.Controls
         }
         protected override void Render(HtmlTextWriter writer)
         {
-            // Nothing is written, not even an empty list, when no entity is set or it has no
-            // errors, so designer output also needs an entity with errors.
-            if (_entity == null || _entity.ValidationErrors.Count == 0)
+            // Outside the designer nothing is written, not even an empty list, when no entity is
+            // set or it has no errors. The designer always gets the sample markup.
+            if (!this.DesignMode && (_entity == null || _entity.ValidationErrors.Count == 0))
                 return;
 
             if (this.DesignMode)
