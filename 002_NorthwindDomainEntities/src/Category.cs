@@ -141,11 +141,11 @@ namespace Northwind.Domain.Entities
         /// </summary>
         public static List<Category> GetTopCategories()
         {
-            CategorySearchCriteria scritieria = new CategorySearchCriteria();
-            scritieria.ExcludeCategoriesWithProducts = true;
+            CategorySearchCriteria criteria = new CategorySearchCriteria();
+            criteria.ExcludeCategoriesWithProducts = true;
 
             // HQL is read after the flag is set, so the generated query includes the exclusion.
-            return Find<Category>(scritieria.HQL);
+            return Find<Category>(criteria.HQL);
         }
 
         public static IList SearchCategories(string categoryName)
