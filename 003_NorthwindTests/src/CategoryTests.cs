@@ -103,11 +103,11 @@ namespace Northwind.Tests
         [TearDown]
         public void DeleteCategoryTest()
         {
-            Category customer = EntityBase.Get<Category>(_category.Id);
-            customer.Delete();
-            customer = EntityBase.Get<Category>(_category.Id);
+            Category category = EntityBase.Get<Category>(_category.Id);
+            category.Delete();
+            category = EntityBase.Get<Category>(_category.Id);
             // After Delete, Get is expected to return null for the removed Id.
-            Assert.IsNull(customer, "Entity was not deleted");
+            Assert.IsNull(category, "Entity was not deleted");
         }
     }
 }
